@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Plays at most one splash video, checking the flags in field order so the first true flag wins,
+/// then loads scene 1.
+/// </summary>
+public class SplashVideo : MonoBehaviour
+{
+	public bool vitalSplash;
+	public bool pelderixSplash;
+	public bool titanSplash;
+	public bool whiplashSplash;
+	public bool bribeVelSplash;
+
+	void Start ()
+	{
+		if(vitalSplash)
+		{
+			// On Android this call blocks until the video ends or the player taps, so the scene
+			// load below waits for it.
+			Handheld.PlayFullScreenMovie("Vital.mp4",Color.black, FullScreenMovieControlMode.CancelOnInput);
+		}
+		else if(pelderixSplash)
+		{
+			Handheld.PlayFullScreenMovie("PELDERIX.mp4",Color.black, FullScreenMovieControlMode.CancelOnInput);
+		}
+		else if(titanSplash)
+		{
+			Handheld.PlayFullScreenMovie("Titan.mp4",Color.black, FullScreenMovieControlMode.CancelOnInput);
+		}
+		else if(whiplashSplash)
+		{
+			Handheld.PlayFullScreenMovie("Whiplash.mp4",Color.black, FullScreenMovieControlMode.CancelOnInput);
+		}
+		else if(bribeVelSplash)
+		{
+			Handheld.PlayFullScreenMovie("BRAVAREN.mp4",Color.black, FullScreenMovieControlMode.CancelOnInput);
+		}
+
+		SceneManager.LoadScene(1);
+	}
+	
+}
