@@ -129,7 +129,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         Time.timeScale = 1;
         PlayerPrefs.SetInt("ChartBoastPart", 1);
 
-        if(selectedLevel_Prefs <= 6)
+        if(selectedLevel_Prefs <= 10)
         {
             loadNextLevel(selectedLevel_Prefs);
         }
@@ -1133,6 +1133,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         }
         PlayerPrefs.SetString("Coming_From_GP","Yes");
         PlayerPrefs.SetInt("ChartBoastPart", 0);
+        Time.timeScale = 1;
         SceneManager.LoadScene(1);
     }
 

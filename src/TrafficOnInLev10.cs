@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Setting the object active from its own Start has no effect, because Start only runs once the
-/// object is already active.
+/// Keeps the traffic to level 10: outside it the object hides itself at Start.
 /// </summary>
 public class TrafficOnInLev10 : MonoBehaviour
 {
@@ -16,9 +15,9 @@ public class TrafficOnInLev10 : MonoBehaviour
 
     void Start()
     {
-        if (selectedLevel_Prefs == 10)
+        if (selectedLevel_Prefs != 10)
         {
-            gameObject.SetActive(true);
+            gameObject.SetActive(false);
         }
     }
 	
