@@ -152,6 +152,8 @@ public static class Scenes
                 weapons.Weapon = door.Axe;
                 weapons.Attack = door.AttackButton;
             }
+            if (i == 3)
+                Entry("onFootEntry", levels[i], false);
             if (i == 7)
                 Add<stopBirgade>("stopBirgade", levels[i]).rb = Add<Rigidbody>("brigadeBody", levels[i]);
             Make("levelCompleteTrigger" + i, levels[i], false);
@@ -179,8 +181,8 @@ public static class Scenes
         g.playerCar = Add<RCC_CarControllerV3>("playerCar", null, false).gameObject;
         g.playerCar.AddComponent<RCC_CameraConfig>();
         g.playerFireTruck = Add<RCC_CarControllerV3>("playerFireTruck", null, false).gameObject;
-        g.playerCarEnter = Entry("playerCarEnter");
-        g.playerTruckEnter = Entry("playerTruckEnter");
+        g.playerCarEnter = Entry("playerCarEnter", null, true);
+        g.playerTruckEnter = Entry("playerTruckEnter", null, true);
 
         TimeScript timer = Add<TimeScript>("timerBg", null, false);
         timer.mm_ss = true;
@@ -203,9 +205,11 @@ public static class Scenes
         g.fireSlider = Add<Slider>("fireSlider", null, false);
         g.imageParent = Add<Image>("imageParent", g.fireSlider.gameObject);
         g.imageFiller = Add<Image>("imageFiller", g.fireSlider.gameObject);
+        // Set up to match what Update reads: the fire of level N at N - 1, but those of levels 7 and 10 at 7 and 10.
+        int[] fireLevel = { 1, 2, 3, 4, 5, 6, 0, 7, 9, 0, 10 };
         g.fireInLevels = Many("fireInLevels", 11, null, true);
         for (int i = 0; i < 11; i++)
-            g.fireInLevels[i].transform.position = new Vector3(100 * i + 30, 0, 40);
+            g.fireInLevels[i].transform.position = new Vector3(100 * fireLevel[i] + 30, 0, 40);
         g.firePrefabInLevels = new GameObject[0];
         g.siren = Add<AudioSource>("siren");
         g.siren.clip = Asset<AudioClip>("siren");
@@ -222,11 +226,13 @@ public static class Scenes
         Many("GO_CCS_BackHome", 1, g.GO_CCS_BackHome);
     }
 
-    static GameObject Entry(string name)
+    // A vehicle's entry is hidden until the level shows it; a trigger that reloads the on-foot controls is not.
+    static GameObject Entry(string name, GameObject parent, bool vehicle)
     {
-        PlayerEntering_Car entry = Add<PlayerEntering_Car>(name, null, false);
+        PlayerEntering_Car entry = Add<PlayerEntering_Car>(name, parent, !vehicle);
         entry.gameObject.AddComponent<BoxCollider>();
-        entry.enableCarControls = true;
+        entry.enableCarControls = vehicle;
+        entry.enableThirdPersonControl = !vehicle;
         return entry.gameObject;
     }
 }
