@@ -29,6 +29,19 @@ public class Game : IDisposable
         return Engine.Find(name);
     }
 
+    protected int Said(string what)
+    {
+        return log.ToString().Split(what).Length - 1;
+    }
+
+    /// <summary>From the splash through the menu and the showroom into that level, "unlockLevel" set first.</summary>
+    protected void StartLevel(int level, int unlocked = 10)
+    {
+        PlayerPrefs.SetInt("unlockLevel", unlocked);
+        Play("wait 1", "tap Menus_Script_Handler.level_button_pressed " + level, "tap VehicleSelection_Handler.selectCurrentCar",
+            "tap VehicleSelection_Handler.selectCurrentCar", "wait 2.1");
+    }
+
     public void Dispose()
     {
         File.Delete(prefs);

@@ -19,8 +19,9 @@ public class iTween : MonoBehaviour
     void Update()
     {
         elapsed += Time.deltaTime;
-        transform.position = Vector3.Lerp(from, to, elapsed / duration);
-        if (elapsed >= duration)
+        bool arrived = elapsed >= duration - 0.001f;     // frame times add up with rounding.
+        transform.position = arrived ? to : Vector3.Lerp(from, to, elapsed / duration);
+        if (arrived)
         {
             Engine.Say(name + " moved to " + to);
             Destroy(this);
