@@ -263,7 +263,7 @@ namespace UnityEngine
         public static void OpenURL(string url) { Engine.Say("open url " + url); }
     }
 
-    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+    public enum FullScreenMovieControlMode { CancelOnInput }
 
     public static class Handheld
     {
