@@ -496,6 +496,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
             hoseInHand_Person_Dummy3.GetComponent<Animator>().speed = 2.1f;
             hoseInHand_Person_Dummy4.SetActive(true);
             hoseInHand_Person_Dummy4.GetComponent<Animator>().speed = 3.1f;
+            fireInHand_Extinguisher.SetActive(true);
         }
         else if (selectedLevel_Prefs == 10)
         {
@@ -654,9 +655,9 @@ public class Gameplay_Script_Handler : MonoBehaviour
         if (thirdPersonControl)
         {
            
-            thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<InvectorJoystick>().stopMovement = true;
+            thirdPersonControl.transform.GetChild(1).GetChild(2).GetComponent<InvectorJoystick>().stopMovement = false;
         }
-        gp_3.SetActive(false);
+        gp_3.SetActive(true);
     }
 
     public void loadCarControls()
@@ -809,10 +810,6 @@ public class Gameplay_Script_Handler : MonoBehaviour
         {
             StartCoroutine(Tutorial());
         }
-        if (SoundManager_Script._instance != null)
-        {
-            SoundManager_Script._instance.buttonClickSound();
-        }
         StartCoroutine(disable_game_play_buttons_on_start(2f));
     }
 
@@ -823,10 +820,6 @@ public class Gameplay_Script_Handler : MonoBehaviour
             SoundManager_Script._instance.buttonClickSound();
         }
         secObjective_dailoug.SetActive(false);
-        if (SoundManager_Script._instance != null)
-        {
-            SoundManager_Script._instance.buttonClickSound();
-        }
 
         if (selectedLevel_Prefs == 3)
         {
@@ -916,7 +909,10 @@ public class Gameplay_Script_Handler : MonoBehaviour
     {
 
         yield return new WaitForSeconds(0.5f);
-        Time.timeScale = 0.0000001f;
+        if (pause_dailoug.activeSelf)
+        {
+            Time.timeScale = 0.0000001f;
+        }
         Debug.Log("Interstitial Call Sent Now Show Ad = Pause Interstitial");
         ConsoliGSSUtills.showAd(3);
 
@@ -1122,10 +1118,6 @@ public class Gameplay_Script_Handler : MonoBehaviour
 
     public void next_button_pressed()
     {
-        if (SoundManager_Script._instance != null)
-        {
-            SoundManager_Script._instance.buttonClickSound();
-        }
         if (SoundManager_Script._instance != null)
         {
             SoundManager_Script._instance.buttonClickSound();

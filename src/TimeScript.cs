@@ -30,11 +30,11 @@ public class TimeScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each enable starts a new pair of endless loops, so re-enabling the object runs the countdown
-	/// twice as fast.
+	/// Each enable stops the loops of an earlier enable and starts a new pair.
 	/// </summary>
 	void OnEnable()
 	{
+		StopAllCoroutines();
 		StartCoroutine(TimeCounter());
 
 		StartCoroutine (delayedLevelFail ());

@@ -184,15 +184,18 @@ public class GameplayTests : Game
         Assert.True(gsh.thirdPersonControl.activeSelf);
     }
 
-    [Fact]
-    public void Level_10_sprays_with_the_extinguisher()
+    [Theory]
+    [InlineData(7)]
+    [InlineData(10)]
+    public void Levels_7_and_10_spray_with_the_extinguisher_and_off_gives_the_controls_back(int level)
     {
-        StartLevel(10);
+        StartLevel(level);
         Play("wait 2", "tap Gameplay_Script_Handler.sprayWater_ON", "wait 0.1");
         Assert.True(gsh.fireInHand_Extinguisher.activeSelf);
         Assert.False(gsh.hoseInHand_Person.activeSelf);
         Play("tap Gameplay_Script_Handler.sprayWater_OFF");
-        Assert.False(gsh.fireInHand_Extinguisher.activeSelf);
+        Assert.False(gsh.fireInHand_Extinguisher.activeSelf || gsh.fireSlider.gameObject.activeSelf);
+        Assert.False(Obj("joystick").GetComponent<InvectorJoystick>().stopMovement);
     }
 
     [Theory]

@@ -142,6 +142,8 @@ namespace UnityEngine
 
         // Stops only the routine that was started with this very enumerator, as in Unity.
         public void StopCoroutine(IEnumerator routine) { Engine.coroutines.ForEach(c => { if (c.routine == routine) c.done = true; }); }
+
+        public void StopAllCoroutines() { Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; }); }
     }
 
     public class Coroutine
