@@ -135,7 +135,7 @@ namespace UnityEngine
             if (c is MonoBehaviour b && b.live)
             {
                 b.live = false;
-                coroutines.ForEach(r => { if (r.owner == b) r.done = true; });
+                b.StopAllCoroutines();
                 Send(b, "OnDisable");
             }
         }
