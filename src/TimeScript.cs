@@ -10,7 +10,6 @@ public class TimeScript : MonoBehaviour
 {
 	float minutes;
 	float seconds;
-	float temp;
 
 	public Text TimerText;
 	public float TimerVal;
@@ -66,7 +65,7 @@ public class TimeScript : MonoBehaviour
 
 			if (!Stop)
 			{
-				TimerText.text = string.Format("{0:00}:{1:00}", minutes, seconds).ToString();
+				TimerText.text = string.Format("{0:00}:{1:00}", minutes, seconds);
 			}
 		} 
 		else
