@@ -783,20 +783,20 @@ public class Gameplay_Script_Handler : MonoBehaviour
         gp_3.SetActive(true);
     }
 
-    private void objective_text(string temp)
+    private void objective_text(string text)
     {
-        objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = temp;
+        objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = text;
     }
 
-    private void objective_textSec(int temp)
+    private void objective_textSec(int index)
     {
-        secObjective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = secObjective[temp];
+        secObjective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text = secObjective[index];
     }
 
-    public void openSecondaryObjective(int temp)
+    public void openSecondaryObjective(int index)
     {
         secObjective_dailoug.SetActive(true);
-        objective_textSec(temp);
+        objective_textSec(index);
     }
 
     public void Ok_dailoug_pressed()

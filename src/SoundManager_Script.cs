@@ -54,21 +54,21 @@ public class SoundManager_Script : MonoBehaviour
     /// Setting the slider here may fire its change event, which would write the same value back to
     /// PlayerPrefs.
     /// </summary>
-    public void set_AudioListinerVolume(float temp)
+    public void set_AudioListinerVolume(float volume)
     {
-        AudioListener.volume = temp;
-        volumeSilder.value = temp;
+        AudioListener.volume = volume;
+        volumeSilder.value = volume;
     }
 
-    public void set_AudioListinerMusic(float temp)
+    public void set_AudioListinerMusic(float volume)
     {
-        transform.GetChild(0).GetComponent<AudioSource>().volume = temp;
-        musicSilder.value = temp;
+        transform.GetChild(0).GetComponent<AudioSource>().volume = volume;
+        musicSilder.value = volume;
     }
 
-    public void playMusic_Sound(AudioClip temp)
+    public void playMusic_Sound(AudioClip clip)
     {
-        transform.GetChild(0).GetComponent<AudioSource>().clip = temp;
+        transform.GetChild(0).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(0).GetComponent<AudioSource>().Play();
     }
 
@@ -91,9 +91,9 @@ public class SoundManager_Script : MonoBehaviour
         transform.GetChild(2).GetComponent<AudioSource>().Play();
     }
 
-    public void levelFail_Or_CompleteSound(AudioClip temp)
+    public void levelFail_Or_CompleteSound(AudioClip clip)
     {
-        transform.GetChild(3).GetComponent<AudioSource>().clip = temp;
+        transform.GetChild(3).GetComponent<AudioSource>().clip = clip;
         transform.GetChild(3).GetComponent<AudioSource>().Play();
     }
 

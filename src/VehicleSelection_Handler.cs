@@ -175,7 +175,7 @@ public class VehicleSelection_Handler : MonoBehaviour
         insufficientCoins.SetActive(false);
     }
 
-    public void SelectionButtonEvent(string temp)
+    public void SelectionButtonEvent(string direction)
     {
         if (SoundManager_Script._instance != null)
         {
@@ -186,7 +186,7 @@ public class VehicleSelection_Handler : MonoBehaviour
         // enabled after, so exactly one plays.
         vehicleRev[shownId].GetComponent<AudioSource>().enabled = false;
 
-        if (temp.Equals("Left"))
+        if (direction.Equals("Left"))
         {
             shownId = shownId - 1;
 
@@ -195,7 +195,7 @@ public class VehicleSelection_Handler : MonoBehaviour
             // inside the arrays.
             iTween.MoveTo(vehicleSelection_Cam, new Vector3(vehicleSelection_Cam.transform.position.x, vehicleSelection_Cam.transform.position.y, cameraLookAt_ZAxis[shownId]), 2);
         }
-        else if (temp.Equals("Right"))
+        else if (direction.Equals("Right"))
         {
             shownId = shownId + 1;
 
