@@ -810,7 +810,7 @@ public class Gameplay_Script_Handler : MonoBehaviour
         {
             StartCoroutine(Tutorial());
         }
-        StartCoroutine(disable_game_play_buttons_on_start(2f));
+        StartCoroutine(delayed_show_game_play_buttons(2f));
     }
 
     public void Ok_dailoug_pressedSec()
@@ -883,9 +883,9 @@ public class Gameplay_Script_Handler : MonoBehaviour
         }
     }
 
-    private IEnumerator disable_game_play_buttons_on_start(float disable_time)
+    private IEnumerator delayed_show_game_play_buttons(float delay)
     {
-        yield return new WaitForSeconds(disable_time);
+        yield return new WaitForSeconds(delay);
         show_all_game_play_buttons();
     }
 
